@@ -1217,9 +1217,7 @@ namespace TTFFONT2BIN
                                     (rgbValues[pixelrgb + 1] >> 3 << 0));
 
                                 break;
-                            // This case name differs from "BGR565" in the NOR converter. A
-                            // "BGR565" sequence matches no case here and produces zero pixels.
-                            case "RGR565":
+                            case "BGR565":
 
                                 reg = ((rgbValues[pixelrgb] >> 3 << 11) | (rgbValues[pixelrgb + 1] >> 2 << 5) |
                                     (rgbValues[pixelrgb + 2] >> 3 << 0));

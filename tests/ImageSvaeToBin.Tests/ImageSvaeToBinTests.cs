@@ -97,6 +97,7 @@ namespace TTFFONT2BIN.Tests
 
         [Theory]
         [InlineData("RGB565", "08-FC-08-FC-08-FC-08-FC")]
+        [InlineData("BGR565", "1F-44-1F-44-1F-44-1F-44")]
         public void Bin2B_Nand_RoundsTheWidthUpToFour(string sequence, string expected)
         {
             ImageSvaeToBin converter = new ImageSvaeToBin { OnSetMemroyType = "NAND", OnSetRGB16Sequence = sequence };
