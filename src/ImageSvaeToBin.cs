@@ -77,8 +77,8 @@ namespace TTFFONT2BIN
         private string _onSetARGBSequence = "ARGB4444";
 
         /// <summary>
-        /// This is used only when removeBG is "2". With a depth of "24", every ARGB4444-family name
-        /// except "ARGB4444" itself is written as 3 bytes per pixel, not 2.
+        /// This is used only when removeBG is "2". Every ARGB4444-family name is written as 2 bytes
+        /// per pixel, at a depth of "24" too.
         /// </summary>
         public string OnSetARGBSequence
         {
@@ -732,10 +732,9 @@ namespace TTFFONT2BIN
 
                         if (_onColorDepth == "24")
                         {
-                            // Only the exact name "ARGB4444" is written as 2 bytes at depth "24".
-                            // The other 4444 names fall through to 3 bytes, and the third byte is
-                            // 0.
-                            if (_RGBSequence == "ARGB4444")
+                            // Every 4444 name is written as 2 bytes at depth "24", as at "16".
+                            if (_RGBSequence == "ARGB4444" || _RGBSequence == "ARBG4444" || _RGBSequence == "AGRB4444" ||
+                                _RGBSequence == "AGBR4444" || _RGBSequence == "ABRG4444" || _RGBSequence == "ABGR4444")
                             {
                                 //write 16 bits only
                                 writer.Write(d[0]);
@@ -1256,7 +1255,8 @@ namespace TTFFONT2BIN
 
                         if (_onColorDepth == "24")
                         {
-                            if (_RGBSequence == "ARGB4444")
+                            if (_RGBSequence == "ARGB4444" || _RGBSequence == "ARBG4444" || _RGBSequence == "AGRB4444" ||
+                                _RGBSequence == "AGBR4444" || _RGBSequence == "ABRG4444" || _RGBSequence == "ABGR4444")
                             {
                                 //write 16 bits only
                                 writer.Write(d[0]);

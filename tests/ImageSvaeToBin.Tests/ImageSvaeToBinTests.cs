@@ -86,11 +86,13 @@ namespace TTFFONT2BIN.Tests
         }
 
         [Theory]
-        [InlineData("NOR", "16", "ARGB4444", "84-FF-FF-FF")]
+        [InlineData("NOR", "16", "ARGB4444", "84-FF-FF-FF-84-FF-FF-FF")]
+        [InlineData("NOR", "24", "ABGR4444", "8F-F4-FF-FF-8F-F4-FF-FF")]
+        [InlineData("NAND", "24", "ABGR4444", "8F-F4-FF-FF-8F-F4-FF-FF")]
         public void Bin2B_RemoveBG2_TakesTheArgbSequence(string memory, string depth, string sequence, string expected)
         {
             ImageSvaeToBin converter = new ImageSvaeToBin { OnSetMemroyType = memory, OnColorDepth = depth, OnSetARGBSequence = sequence, OnSetRGB16Sequence = "XYZ", OnSetRGB24Sequence = "XYZ" };
-            Bin2B(converter, Row("logo#01.png", Colour, White), 2, "2");
+            Bin2B(converter, Row("logo#01.png", Colour, White, Colour, White), 4, "2");
 
             Assert.Equal(expected, Bin("logo#01"));
         }
