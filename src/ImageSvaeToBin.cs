@@ -940,11 +940,23 @@ namespace TTFFONT2BIN
 
                                 break;
 
+                            case TransformColorFormats.ARGB_8888:
+                                reg = ((rgbValues[pixelrgb + 3] << 24) | (rgbValues[pixelrgb + 2] << 16) | (rgbValues[pixelrgb + 1] << 8) | (rgbValues[pixelrgb] & (0xff)));
+                                break;
+
                         }
 
                         byte[] d = BitConverter.GetBytes(reg);
 
-                        if (_onColorDepth == "24")
+                        if (format == TransformColorFormats.ARGB_8888)
+                        {
+                            //write 32 bits
+                            writer.Write(d[0]);
+                            writer.Write(d[1]);
+                            writer.Write(d[2]);
+                            writer.Write(d[3]);
+                        }
+                        else if (_onColorDepth == "24")
                         {
                             if (format == TransformColorFormats.ARGB_4444)
                             {
@@ -3971,8 +3983,7 @@ namespace TTFFONT2BIN
 
         /// <summary>
         /// In NOR mode, this copies the source file as-is. In NAND mode, it converts with
-        /// ARGB_8888, which has no packing case, so every value is written as 0. The record assumes
-        /// 4 bytes per pixel.
+        /// ARGB_8888, 4 bytes per pixel, low byte first. The record assumes 4 bytes per pixel.
         /// </summary>
         public void WriteDrawGraphicsFileToBin_HW(string filepath, string fileName, int controlX, int controlY, int width, int height,
             string romCmd, string cmd2, string cmd3, string cmd4, string cmd5, string cmd6, string cmd7, string cmd8, string controlName)

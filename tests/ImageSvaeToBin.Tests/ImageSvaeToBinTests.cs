@@ -183,6 +183,19 @@ namespace TTFFONT2BIN.Tests
             Assert.Equal("B5,05,5,6,3,1,0,12,0," + folder + ",hw_05.bin,", FirstLine("hw_05"));
         }
 
+        [Theory]
+        [InlineData("16")]
+        [InlineData("24")]
+        public void HW_Nand_WritesArgb8888(string depth)
+        {
+            string picture = Row("hw_05.png", Colour, Colour, Colour, Colour);
+
+            new ImageSvaeToBin { OnSetMemroyType = "NAND", OnColorDepth = depth }.WriteDrawGraphicsFileToBin_HW(folder, picture, 5, 6, 4, 1, "B5", "c2", "c3", "c4", "c5", "c6", "c7", "c8", "hw");
+
+            Assert.Equal(string.Join("-", Enumerable.Repeat("40-80-FF-FF", 4)), Bin("hw_05"));
+            Assert.Equal("B5,05,5,6,4,1,0,16,0," + folder + ",hw_05.bin,", FirstLine("hw_05"));
+        }
+
         // job 6
         [Fact]
         public void Arc2_WritesTheRecordOnly()
