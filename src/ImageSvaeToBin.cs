@@ -352,9 +352,7 @@ namespace TTFFONT2BIN
                  // 取得一個 RGB 值
                  int pixelrgb = 0;
 
-                 // OpenOrCreate does not truncate. If an older .bin file was longer, its trailing
-                 // bytes stay after the new data.
-                 FileStream fileStream = File.Open(binFilePath + binFilename + ".bin", FileMode.OpenOrCreate, FileAccess.Write);
+                 FileStream fileStream = File.Open(binFilePath + binFilename + ".bin", FileMode.Create, FileAccess.Write);
                  BinaryWriter writer = new BinaryWriter(fileStream);
 
                  for (int y = 0; y < Newimg.Height; y++)
@@ -564,7 +562,7 @@ namespace TTFFONT2BIN
                 // 取得一個 RGB 值
                 int pixelrgb = 0;
 
-                FileStream fileStream = File.Open(binFilePath + binFilename + ".bin", FileMode.OpenOrCreate, FileAccess.Write);
+                FileStream fileStream = File.Open(binFilePath + binFilename + ".bin", FileMode.Create, FileAccess.Write);
                 BinaryWriter writer = new BinaryWriter(fileStream);
 
                 for (int y = 0; y < Newimg.Height; y++)
@@ -883,7 +881,7 @@ namespace TTFFONT2BIN
 
                 #region
 
-                FileStream fileStream = File.Open(binFilePath + binFilename + ".bin", FileMode.OpenOrCreate, FileAccess.Write);
+                FileStream fileStream = File.Open(binFilePath + binFilename + ".bin", FileMode.Create, FileAccess.Write);
                 BinaryWriter writer = new BinaryWriter(fileStream);
 
                 for (int y = 0; y <Newimg.Height; y++)
@@ -1113,7 +1111,7 @@ namespace TTFFONT2BIN
                 // 取得一個 RGB 值
                 int pixelrgb = 0;
 
-                FileStream fileStream = File.Open(binFilePath + binFilename + ".bin", FileMode.OpenOrCreate, FileAccess.Write);
+                FileStream fileStream = File.Open(binFilePath + binFilename + ".bin", FileMode.Create, FileAccess.Write);
                 BinaryWriter writer = new BinaryWriter(fileStream);
 
                 for (int y = 0; y < Newimg.Height; y++)
@@ -1675,7 +1673,7 @@ namespace TTFFONT2BIN
                  // 取得一個 RGB 值
                  int pixelrgb = 0;
 
-                 FileStream fileStream = File.Open(binFilePath + binFilename + ".bin", FileMode.OpenOrCreate, FileAccess.Write);
+                 FileStream fileStream = File.Open(binFilePath + binFilename + ".bin", FileMode.Create, FileAccess.Write);
                  BinaryWriter writer = new BinaryWriter(fileStream);
 
                  for (int y = 0; y < Newimg.Height; y++)
@@ -1872,9 +1870,7 @@ namespace TTFFONT2BIN
                 .Select(s => Convert.ToByte(s, 2))
                 .ToArray();
 
-            // OpenOrCreate does not truncate, so an older, longer file keeps its tail. The
-            // returned length counts only the new bytes.
-            FileStream fileStream = File.Open(fileoutput, FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream fileStream = File.Open(fileoutput, FileMode.Create, FileAccess.Write);
             BinaryWriter writer = new BinaryWriter(fileStream);
             writer.Write(data);
             fileStream.Close();
@@ -4072,7 +4068,7 @@ namespace TTFFONT2BIN
             int readByte1 = fs.Read(r, 0, (int)fs.Length);
             fs.Close();
 
-            FileStream fileStream = File.Open(binFilePath + binFilename + ".bin", FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream fileStream = File.Open(binFilePath + binFilename + ".bin", FileMode.Create, FileAccess.Write);
             BinaryWriter writer = new BinaryWriter(fileStream);
 
             for (int i = 0; i < r.Length; i++)

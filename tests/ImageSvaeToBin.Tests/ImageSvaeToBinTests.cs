@@ -196,6 +196,37 @@ namespace TTFFONT2BIN.Tests
             Assert.Equal("B5,05,5,6,4,1,0,16,0," + folder + ",hw_05.bin,", FirstLine("hw_05"));
         }
 
+        // Converting the same name again replaces the .bin file whole.
+        [Theory]
+        [InlineData("2B")]
+        [InlineData("5")]
+        [InlineData("HW")]
+        public void SecondSmallerConversion_LeavesTheNewLength(string job)
+        {
+            ImageSvaeToBin converter = new ImageSvaeToBin();
+            int expected = 0;
+            foreach (int size in new[] { 16, 1 })
+            {
+                string picture = Picture("pic_1#1.png", size, size, (x, y) => Colour);
+                if (job == "2B")
+                {
+                    converter.WriteDrawGraphicsFileToBin2B(folder, picture, 0, 0, size, size, "2B", "", "", "", "", "", "", "", "sb", "7", "1");
+                    expected = size * size * 2;
+                }
+                else if (job == "5")
+                {
+                    expected = converter.WriteDrawGraphicsFileToBin5(folder, picture, 0, 0, size, size, "A1", "", "", "", "", "", "", "", "sb", "7");
+                }
+                else
+                {
+                    converter.WriteDrawGraphicsFileToBin_HW(folder, picture, 0, 0, size, size, "B5", "", "", "", "", "", "", "", "hw");
+                    expected = File.ReadAllBytes(picture).Length;
+                }
+            }
+
+            Assert.Equal(expected, File.ReadAllBytes(folder + "pic_1#1.bin").Length);
+        }
+
         // job 6
         [Fact]
         public void Arc2_WritesTheRecordOnly()
