@@ -730,9 +730,11 @@ namespace TTFFONT2BIN
 
                         if (_onColorDepth == "24")
                         {
-                            // Every 4444 name is written as 2 bytes at depth "24", as at "16".
+                            // Every 4444 and 565 name is written as 2 bytes at depth "24", as at "16".
                             if (_RGBSequence == "ARGB4444" || _RGBSequence == "ARBG4444" || _RGBSequence == "AGRB4444" ||
-                                _RGBSequence == "AGBR4444" || _RGBSequence == "ABRG4444" || _RGBSequence == "ABGR4444")
+                                _RGBSequence == "AGBR4444" || _RGBSequence == "ABRG4444" || _RGBSequence == "ABGR4444" ||
+                                _RGBSequence == "RGB565" || _RGBSequence == "RBG565" || _RGBSequence == "GRB565" ||
+                                _RGBSequence == "GBR565" || _RGBSequence == "BRG565" || _RGBSequence == "BGR565")
                             {
                                 //write 16 bits only
                                 writer.Write(d[0]);
@@ -1266,7 +1268,9 @@ namespace TTFFONT2BIN
                         if (_onColorDepth == "24")
                         {
                             if (_RGBSequence == "ARGB4444" || _RGBSequence == "ARBG4444" || _RGBSequence == "AGRB4444" ||
-                                _RGBSequence == "AGBR4444" || _RGBSequence == "ABRG4444" || _RGBSequence == "ABGR4444")
+                                _RGBSequence == "AGBR4444" || _RGBSequence == "ABRG4444" || _RGBSequence == "ABGR4444" ||
+                                _RGBSequence == "RGB565" || _RGBSequence == "RBG565" || _RGBSequence == "GRB565" ||
+                                _RGBSequence == "GBR565" || _RGBSequence == "BRG565" || _RGBSequence == "BGR565")
                             {
                                 //write 16 bits only
                                 writer.Write(d[0]);
@@ -1337,8 +1341,8 @@ namespace TTFFONT2BIN
 
         /// <summary>
         /// This writes a colour .bin file for a picture. Memory type, removeBG and depth choose the
-        /// converter and the channel order. The record then reports the size that was expected to
-        /// be written.
+        /// converter and the channel order. The record then reports the size of the .bin file that
+        /// was written.
         /// </summary>
         public void WriteDrawGraphicsFileToBin2B(string filepath, string fileName, int controlX, int controlY, int width, int height,string romCmd,string cmd2,string cmd3,string cmd4,string cmd5, 
             string cmd6, string cmd7, string cmd8,string sbName, string sbNameId, string removeBG)
@@ -1464,18 +1468,10 @@ namespace TTFFONT2BIN
                 sw.Write("0");
                 sw.Write(",");
 
-                // The size is computed from width x height at 3 or 2 bytes per pixel. In NAND
-                // mode, the .bin file holds the rounded width, so its length can be larger. For
-                // example, a width of 30 gives 32 columns.
-                if (_onColorDepth == "24")
-                {
-                    sw.Write((width * height) * 3); // array size
-                }
-                else
-                {
-                    sw.Write((width * height) * 2);  // array size
-
-                }
+                // The size is the length of the .bin file just written. In NAND mode it holds the
+                // rounded width, so a width of 30 gives 32 columns, and the 4444 orders are 2 bytes
+                // per pixel at depth "24" too.
+                sw.Write(new FileInfo(binFilePath + binFilename + ".bin").Length); // array size
 
                 sw.Write(",");
                 sw.Write("0");
@@ -1859,6 +1855,7 @@ namespace TTFFONT2BIN
                     }
                 }
             }
+            bmp.Dispose();
 
             // The total length is always a multiple of 8, because each row is padded to a multiple
             // of 8 or 32. This makes the 8-character Substring calls safe.
@@ -3912,9 +3909,9 @@ namespace TTFFONT2BIN
                 sw.Write(",");
                 sw.Write("0");
                 sw.Write(",");
-                // This assumes 2 bytes per pixel of the bitmap's own size, not the width and
-                // height arguments.
-                sw.Write((p.Width * p.Height) * 2);
+                // The size is the length of the .bin file just written, at width x height, with
+                // the rounded width in NAND mode.
+                sw.Write(new FileInfo(binFilePath + binFilename + ".bin").Length);
                 sw.Write(",");
                 sw.Write("0");
                 sw.Write(",");
@@ -3979,7 +3976,8 @@ namespace TTFFONT2BIN
 
         /// <summary>
         /// In NOR mode, this copies the source file as-is. In NAND mode, it converts with
-        /// ARGB_8888, 4 bytes per pixel, low byte first. The record assumes 4 bytes per pixel.
+        /// ARGB_8888, 4 bytes per pixel, low byte first. The record gives 4 bytes per pixel of the
+        /// picture in NOR mode, and the .bin file's length in NAND mode.
         /// </summary>
         public void WriteDrawGraphicsFileToBin_HW(string filepath, string fileName, int controlX, int controlY, int width, int height,
             string romCmd, string cmd2, string cmd3, string cmd4, string cmd5, string cmd6, string cmd7, string cmd8, string controlName)
@@ -4023,7 +4021,15 @@ namespace TTFFONT2BIN
                 sw.Write(",");
                 sw.Write("0");
                 sw.Write(",");
-                sw.Write((p.Width * p.Height) * 4);
+                // In NAND mode the .bin file holds the rounded width, so its length is recorded.
+                if (_onSetMemroyType == "NOR")
+                {
+                    sw.Write((p.Width * p.Height) * 4);
+                }
+                else
+                {
+                    sw.Write(new FileInfo(binFilePath + binFilename + ".bin").Length);
+                }
                 sw.Write(",");
                 sw.Write("0");
                 sw.Write(",");

@@ -95,6 +95,7 @@ namespace TTFFONT2BIN.Tests
             Bin2B(converter, Row("logo#01.png", Colour, White, Colour, White), 4, "2");
 
             Assert.Equal(expected, Bin("logo#01"));
+            Assert.Equal("2B,logo_01,5,6,4,1,0,8,0," + folder + ",logo#01.bin,sb,7,", FirstLine("logo#01"));
         }
 
         [Theory]
@@ -106,7 +107,7 @@ namespace TTFFONT2BIN.Tests
             Bin2B(converter, Row("uni#02.png", Colour, Colour, Colour), 3, "1");
 
             Assert.Equal(expected, Bin("uni#02"));
-            Assert.Equal("2B,uni_02,5,6,3,1,0,6,0," + folder + ",uni#02.bin,sb,7,", FirstLine("uni#02"));
+            Assert.Equal("2B,uni_02,5,6,3,1,0,8,0," + folder + ",uni#02.bin,sb,7,", FirstLine("uni#02"));
         }
 
         [Fact]
@@ -157,17 +158,20 @@ namespace TTFFONT2BIN.Tests
         }
 
         // job 4
-        [Fact]
-        public void Button_WritesPixelsAndRecord()
+        [Theory]
+        [InlineData("NOR", "16", 3)]
+        [InlineData("NOR", "24", 3)]
+        [InlineData("NAND", "16", 4)]
+        public void Button_WritesPixelsAndRecord(string memory, string depth, int pixels)
         {
-            Bitmap button = new Bitmap(2, 1);
-            button.SetPixel(0, 0, Colour);
-            button.SetPixel(1, 0, White);
+            Bitmap button = new Bitmap(3, 1);
+            for (int x = 0; x < 3; x++)
+                button.SetPixel(x, 0, Colour);
 
-            new ImageSvaeToBin().WriteDrawGraphicsFileToBinButton(folder, button, "btn_01.png", 5, 6, 2, 1, "2B", "c2", "c3", "c4", "c5", "btn");
+            new ImageSvaeToBin { OnSetMemroyType = memory, OnColorDepth = depth }.WriteDrawGraphicsFileToBinButton(folder, button, "btn_01.png", 5, 6, 3, 1, "2B", "c2", "c3", "c4", "c5", "btn");
 
-            Assert.Equal("08-FC-FF-FF", Bin("btn_01"));
-            Assert.Equal("2B,btn_01,5,6,2,1,0,4,0," + folder + ",btn_01.bin,", FirstLine("btn_01"));
+            Assert.Equal(string.Join("-", Enumerable.Repeat("08-FC", pixels)), Bin("btn_01"));
+            Assert.Equal("2B,btn_01,5,6,3,1,0," + pixels * 2 + ",0," + folder + ",btn_01.bin,", FirstLine("btn_01"));
             Assert.Equal(new[] { "2B", "c2", "c3", "c4", "c5" }, Record("btn_01").Skip(1));
         }
 
@@ -184,16 +188,19 @@ namespace TTFFONT2BIN.Tests
         }
 
         [Theory]
-        [InlineData("16")]
-        [InlineData("24")]
-        public void HW_Nand_WritesArgb8888(string depth)
+        [InlineData("16", 4)]
+        [InlineData("24", 3)]
+        public void HW_Nand_WritesArgb8888(string depth, int width)
         {
-            string picture = Row("hw_05.png", Colour, Colour, Colour, Colour);
+            string picture = Picture("hw_05.png", width, 1, (x, y) => Colour);
 
-            new ImageSvaeToBin { OnSetMemroyType = "NAND", OnColorDepth = depth }.WriteDrawGraphicsFileToBin_HW(folder, picture, 5, 6, 4, 1, "B5", "c2", "c3", "c4", "c5", "c6", "c7", "c8", "hw");
+            new ImageSvaeToBin { OnSetMemroyType = "NAND", OnColorDepth = depth }.WriteDrawGraphicsFileToBin_HW(folder, picture, 5, 6, width, 1, "B5", "c2", "c3", "c4", "c5", "c6", "c7", "c8", "hw");
 
-            Assert.Equal(string.Join("-", Enumerable.Repeat("40-80-FF-FF", 4)), Bin("hw_05"));
-            Assert.Equal("B5,05,5,6,4,1,0,16,0," + folder + ",hw_05.bin,", FirstLine("hw_05"));
+            // The rounded width holds 4 pixels. The second is a copy of the picture's own.
+            byte[] bin = File.ReadAllBytes(folder + "hw_05.bin");
+            Assert.Equal(16, bin.Length);
+            Assert.Equal("40-80-FF-FF", BitConverter.ToString(bin, 4, 4));
+            Assert.Equal("B5,05,5,6," + width + ",1,0,16,0," + folder + ",hw_05.bin,", FirstLine("hw_05"));
         }
 
         // Converting the same name again replaces the .bin file whole.
