@@ -368,13 +368,6 @@ namespace TTFFONT2BIN
                          {
                              case TransformColorFormats.ARGB_4444:
 
-                                 if (rgbValues[pixelrgb + 3] != 0)
-                                 {
-                                     int aa = rgbValues[pixelrgb + 3];
-                                     int rr = rgbValues[pixelrgb + 2];
-                                     int gg = rgbValues[pixelrgb + 1];
-                                     int bb = rgbValues[pixelrgb];
-                                 }
                                  // This keeps the high nibble of each channel as A:R:G:B. For
                                  // example, A=FF, R=80, G=40, B=20 gives 0xF842.
                                  reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb + 2] >> 4 << 8) |
@@ -581,25 +574,11 @@ namespace TTFFONT2BIN
                             // the three colour nibbles are reordered according to the name.
                             case "ARGB4444":
 
-                                if (rgbValues[pixelrgb + 3] != 0)
-                                {
-                                    int aa = rgbValues[pixelrgb + 3];
-                                    int rr = rgbValues[pixelrgb + 2];
-                                    int gg = rgbValues[pixelrgb + 1];
-                                    int bb = rgbValues[pixelrgb];
-                                }
                                 reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb + 2] >> 4 << 8) |
                                  (rgbValues[pixelrgb + 1] >> 4 << 4) | (rgbValues[pixelrgb] >> 4 << 0);
                                 break;
                             case "ARBG4444":
 
-                                if (rgbValues[pixelrgb + 3] != 0)
-                                {
-                                    int aa = rgbValues[pixelrgb + 3];
-                                    int rr = rgbValues[pixelrgb + 2];
-                                    int bb = rgbValues[pixelrgb];
-                                    int gg = rgbValues[pixelrgb + 1];
-                                }
                                 // This is A, R, B, G. For example, A=FF, R=80, G=40, B=20 gives
                                 // 0xF824.
                                 reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb + 2] >> 4 << 8) |
@@ -607,49 +586,21 @@ namespace TTFFONT2BIN
                                 break;
                             case "AGRB4444":
 
-                                if (rgbValues[pixelrgb + 3] != 0)
-                                {
-                                    int aa = rgbValues[pixelrgb + 3];
-                                    int gg = rgbValues[pixelrgb + 1];
-                                    int rr = rgbValues[pixelrgb + 2];
-                                    int bb = rgbValues[pixelrgb];
-                                }
                                 reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb + 1] >> 4 << 8) |
                                  (rgbValues[pixelrgb + 2] >> 4 << 4) | (rgbValues[pixelrgb] >> 4 << 0);
                                 break;
                             case "AGBR4444":
 
-                                if (rgbValues[pixelrgb + 3] != 0)
-                                {
-                                    int aa = rgbValues[pixelrgb + 3];
-                                    int gg = rgbValues[pixelrgb + 1];
-                                    int bb = rgbValues[pixelrgb];
-                                    int rr = rgbValues[pixelrgb + 2];
-                                }
                                 reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb + 1] >> 4 << 8) |
                                  (rgbValues[pixelrgb] >> 4 << 4) | (rgbValues[pixelrgb + 2] >> 4 << 0);
                                 break;
                             case "ABRG4444":
 
-                                if (rgbValues[pixelrgb + 3] != 0)
-                                {
-                                    int aa = rgbValues[pixelrgb + 3];
-                                    int bb = rgbValues[pixelrgb];
-                                    int rr = rgbValues[pixelrgb + 2];
-                                    int gg = rgbValues[pixelrgb + 1];
-                                }
                                 reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb] >> 4 << 8) |
                                  (rgbValues[pixelrgb + 2] >> 4 << 4) | (rgbValues[pixelrgb + 1] >> 4 << 0);
                                 break;
                             case "ABGR4444":
 
-                                if (rgbValues[pixelrgb + 3] != 0)
-                                {
-                                    int aa = rgbValues[pixelrgb + 3];
-                                    int bb = rgbValues[pixelrgb];
-                                    int gg = rgbValues[pixelrgb + 1];
-                                    int rr = rgbValues[pixelrgb + 2];
-                                }
                                 reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb] >> 4 << 8) |
                                  (rgbValues[pixelrgb + 1] >> 4 << 4) | (rgbValues[pixelrgb + 2] >> 4 << 0);
                                 break;
@@ -902,13 +853,6 @@ namespace TTFFONT2BIN
 
                             case TransformColorFormats.ARGB_4444:
 
-                                if (rgbValues[pixelrgb + 3] != 0)
-                                {
-                                    int bb = rgbValues[pixelrgb + 3];
-                                    int gg = rgbValues[pixelrgb + 2];
-                                    int rr = rgbValues[pixelrgb + 1];
-                                    int aa = rgbValues[pixelrgb];
-                                }
                                 // This case reads the pixel bytes in the same order as the NOR
                                 // converter. The nibble layout is A:R:G:B.
                                 reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb + 2] >> 4 << 8) |
@@ -1128,73 +1072,31 @@ namespace TTFFONT2BIN
 
                             case "ARGB4444":
 
-                                if (rgbValues[pixelrgb + 3] != 0)
-                                {
-                                    int aa = rgbValues[pixelrgb + 3];
-                                    int rr = rgbValues[pixelrgb + 2];
-                                    int gg = rgbValues[pixelrgb + 1];
-                                    int bb = rgbValues[pixelrgb];
-                                }
                                 reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb + 2] >> 4 << 8) |
                                  (rgbValues[pixelrgb + 1] >> 4 << 4) | (rgbValues[pixelrgb] >> 4 << 0);
                                 break;
                             case "ARBG4444":
 
-                                if (rgbValues[pixelrgb + 3] != 0)
-                                {
-                                    int aa = rgbValues[pixelrgb + 3];
-                                    int rr = rgbValues[pixelrgb + 2];
-                                    int bb = rgbValues[pixelrgb];
-                                    int gg = rgbValues[pixelrgb + 1];
-                                }
                                 reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb + 2] >> 4 << 8) |
                                  (rgbValues[pixelrgb] >> 4 << 4) | (rgbValues[pixelrgb + 1] >> 4 << 0);
                                 break;
                             case "AGRB4444":
 
-                                if (rgbValues[pixelrgb + 3] != 0)
-                                {
-                                    int aa = rgbValues[pixelrgb + 3];
-                                    int gg = rgbValues[pixelrgb + 1];
-                                    int rr = rgbValues[pixelrgb + 2];
-                                    int bb = rgbValues[pixelrgb];
-                                }
                                 reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb + 1] >> 4 << 8) |
                                  (rgbValues[pixelrgb + 2] >> 4 << 4) | (rgbValues[pixelrgb] >> 4 << 0);
                                 break;
                             case "AGBR4444":
 
-                                if (rgbValues[pixelrgb + 3] != 0)
-                                {
-                                    int aa = rgbValues[pixelrgb + 3];
-                                    int gg = rgbValues[pixelrgb + 1];
-                                    int bb = rgbValues[pixelrgb];
-                                    int rr = rgbValues[pixelrgb + 2];
-                                }
                                 reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb + 1] >> 4 << 8) |
                                  (rgbValues[pixelrgb] >> 4 << 4) | (rgbValues[pixelrgb + 2] >> 4 << 0);
                                 break;
                             case "ABRG4444":
 
-                                if (rgbValues[pixelrgb + 3] != 0)
-                                {
-                                    int aa = rgbValues[pixelrgb + 3];
-                                    int bb = rgbValues[pixelrgb];
-                                    int rr = rgbValues[pixelrgb + 2];
-                                    int gg = rgbValues[pixelrgb + 1];
-                                }
                                 reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb] >> 4 << 8) |
                                  (rgbValues[pixelrgb + 2] >> 4 << 4) | (rgbValues[pixelrgb + 1] >> 4 << 0);
                                 break;
                             case "ABGR4444":
 
-                                if (rgbValues[pixelrgb + 3] != 0)
-                                {
-                                    int aa = rgbValues[pixelrgb + 3];
-                                    int bb = rgbValues[pixelrgb];
-                                    int gg = rgbValues[pixelrgb + 1];
-                                    int rr = rgbValues[pixelrgb + 2];
-                                }
                                 reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb] >> 4 << 8) |
                                  (rgbValues[pixelrgb + 1] >> 4 << 4) | (rgbValues[pixelrgb + 2] >> 4 << 0);
                                 break;
@@ -1686,13 +1588,6 @@ namespace TTFFONT2BIN
 
 
 
-                                 if (rgbValues[pixelrgb + 3] != 0)
-                                 {
-                                     int aa = rgbValues[pixelrgb + 3];
-                                     int rr = rgbValues[pixelrgb + 2];
-                                     int gg = rgbValues[pixelrgb + 1];
-                                     int bb = rgbValues[pixelrgb];
-                                 }
                                  reg = (rgbValues[pixelrgb + 3] >> 4 << 12) | (rgbValues[pixelrgb + 2] >> 4 << 8) |
                                  (rgbValues[pixelrgb + 1] >> 4 << 4) | (rgbValues[pixelrgb] >> 4 << 0);
                                  break;
