@@ -334,7 +334,6 @@ namespace TTFFONT2BIN
             // 4-byte pixel step below depends on.
             using (Bitmap Newimg = new Bitmap(image_in, wid_in, high_in))
              {
-                int count = 0;
                  int g = 0;
                  int reg = 0;
 
@@ -446,7 +445,6 @@ namespace TTFFONT2BIN
                          // 十六進位
                          sb.AppendFormat(format2, reg);
 
-                         count++; //Step
                          g++;
 
                          // This controls line wrapping in the text only: 24 values per line at
@@ -542,7 +540,6 @@ namespace TTFFONT2BIN
             using (Bitmap Newimg = new Bitmap(image_in, wid_in, high_in))
             {
                 int count = 0;
-                int g = 0;
                 int reg = 0;
 
                 Rectangle rect = new Rectangle(0, 0, Newimg.Width, Newimg.Height);
@@ -717,12 +714,9 @@ namespace TTFFONT2BIN
                         sb.AppendFormat(format2, reg);
 
                         count++; //Step
-                        g++;
 
                         if (_onColorDepth == "24")
                         {
-                            // Wrapping here counts with count, not g, so the result matches the
-                            // fixed-format converter.
                             if (count == 24)
                             {
                                 count = 0;
@@ -1427,7 +1421,6 @@ namespace TTFFONT2BIN
 
             // This stream only ensures the file exists. It is closed before anything is written.
             FileStream fs = File.Open(binFilePath + binFilename + ".bin", FileMode.OpenOrCreate, FileAccess.Write);
-            BinaryWriter bw = new BinaryWriter(fs);
             
             //read image in byte
             using (FileStream fs1 = new FileStream(fileName, FileMode.Open, FileAccess.Read))
@@ -1435,7 +1428,7 @@ namespace TTFFONT2BIN
                 b = new Byte[fs1.Length];
                 // A single Read on a FileStream returns the whole file here, because the buffer
                 // length equals the file length.
-                int readByte = fs1.Read(b, 0, (int)(fs1.Length));
+                fs1.Read(b, 0, (int)(fs1.Length));
             }
            
             fs.Close();
@@ -1556,9 +1549,6 @@ namespace TTFFONT2BIN
             using (Bitmap Newimg = new Bitmap(image_in, wid4, high_in))
              {
                 int count = 0;
-                 int width = Newimg.Width;
-                 int height = Newimg.Height;
-                 int g = 0;
                  int reg = 0;
 
                  Rectangle rect = new Rectangle(0, 0, Newimg.Width, Newimg.Height);
@@ -1650,7 +1640,6 @@ namespace TTFFONT2BIN
                          sb.AppendFormat(format2, reg);
 
                          count++; //Step
-                         g++;
 
                          if (count == 16)
                          {
@@ -3966,7 +3955,7 @@ namespace TTFFONT2BIN
             // FileMode.Open throws if the image file does not exist.
             System.IO.FileStream fs = new FileStream(imageFile, FileMode.Open);
             r = new byte[fs.Length];
-            int readByte1 = fs.Read(r, 0, (int)fs.Length);
+            fs.Read(r, 0, (int)fs.Length);
             fs.Close();
 
             FileStream fileStream = File.Open(binFilePath + binFilename + ".bin", FileMode.Create, FileAccess.Write);
