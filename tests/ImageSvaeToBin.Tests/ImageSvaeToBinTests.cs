@@ -64,7 +64,6 @@ namespace TTFFONT2BIN.Tests
             converter.WriteDrawGraphicsFileToBin2B(folder, picture, 5, 6, width, 1, "2B", "c2", "c3", "c4", "c5", "c6", "c7", "c8", "sb", "7", removeBG);
         }
 
-        // job 1
         [Fact]
         public void Bin2B_NorRgb565_WritesPixelsAndRecord()
         {
@@ -118,7 +117,6 @@ namespace TTFFONT2BIN.Tests
             Assert.Equal("00-00-00-00", Bin("logo#01"));
         }
 
-        // job 2
         [Theory]
         [InlineData("NOR", "55-40-AA-80-55-40")]
         [InlineData("NAND", "55-40-00-00-AA-80-00-00-55-40-00-00")]
@@ -144,7 +142,6 @@ namespace TTFFONT2BIN.Tests
             Assert.Equal("", Bin("wide_1"));
         }
 
-        // job 3
         [Fact]
         public void JpgCmd88_KeepsTheFileBytes()
         {
@@ -157,7 +154,6 @@ namespace TTFFONT2BIN.Tests
             Assert.Equal("88,photo_03,5,6,4,2,0," + file.Length + ",0," + folder + ",photo#03.bin,sb,7,", FirstLine("photo#03"));
         }
 
-        // job 4
         [Theory]
         [InlineData("NOR", "16", 3)]
         [InlineData("NOR", "24", 3)]
@@ -175,7 +171,6 @@ namespace TTFFONT2BIN.Tests
             Assert.Equal(new[] { "2B", "c2", "c3", "c4", "c5" }, Record("btn_01").Skip(1));
         }
 
-        // job 5
         [Fact]
         public void HW_Nor_KeepsTheFileBytes()
         {
@@ -208,19 +203,19 @@ namespace TTFFONT2BIN.Tests
         [InlineData("2B")]
         [InlineData("5")]
         [InlineData("HW")]
-        public void SecondSmallerConversion_LeavesTheNewLength(string job)
+        public void SecondSmallerConversion_LeavesTheNewLength(string writer)
         {
             ImageSvaeToBin converter = new ImageSvaeToBin();
             int expected = 0;
             foreach (int size in new[] { 16, 1 })
             {
                 string picture = Picture("pic_1#1.png", size, size, (x, y) => Colour);
-                if (job == "2B")
+                if (writer == "2B")
                 {
                     converter.WriteDrawGraphicsFileToBin2B(folder, picture, 0, 0, size, size, "2B", "", "", "", "", "", "", "", "sb", "7", "1");
                     expected = size * size * 2;
                 }
-                else if (job == "5")
+                else if (writer == "5")
                 {
                     expected = converter.WriteDrawGraphicsFileToBin5(folder, picture, 0, 0, size, size, "A1", "", "", "", "", "", "", "", "sb", "7");
                 }
@@ -234,7 +229,6 @@ namespace TTFFONT2BIN.Tests
             Assert.Equal(expected, File.ReadAllBytes(folder + "pic_1#1.bin").Length);
         }
 
-        // job 6
         [Fact]
         public void Arc2_WritesTheRecordOnly()
         {
@@ -246,7 +240,7 @@ namespace TTFFONT2BIN.Tests
             Assert.Equal("A2,icon_03,5,6,2,2,0,24,0," + folder + ",icon_03_a.bin,", FirstLine("icon_03_a"));
         }
 
-        // job 7: each writer is called with its number fields set to 1, 2, 3, ... in parameter order.
+        // Each command writer is called with its number fields set to 1, 2, 3, ... in parameter order.
         string Shape()
         {
             return Row("shape_01_a.png", Colour);
@@ -405,7 +399,6 @@ namespace TTFFONT2BIN.Tests
             }
         }
 
-        // job 8
         [Fact]
         public void ImageToBuffer_EncodesThePicture()
         {
